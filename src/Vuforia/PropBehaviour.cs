@@ -1,0 +1,9 @@
+namespace Vuforia
+{
+	/// <summary>
+	/// Concrete prop component; all behaviour comes from PropAbstractBehaviour.
+	/// </summary>
+	public class PropBehaviour : PropAbstractBehaviour
+	{
+	}
+}
