@@ -1,0 +1,60 @@
+// Plays the example's scene through its own commands, as a user of the example would, with the
+// output kept for the test. Each test starts as a new launch of the program does.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Scene
+{
+    /// <summary>
+    /// A new launch: the game's static fields as the program starts with them, records in a file
+    /// of the test's own, and the example's scene after its first frame.
+    /// </summary>
+    public static void Launch()
+    {
+        foreach (Type type in new[] { typeof(Controller), typeof(ProcBattle), typeof(aStartWnd), typeof(aBattleWnd), typeof(aMsgBoxWnd), typeof(AdInterstitial), typeof(AdBanner) })
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!field.IsInitOnly && !field.IsLiteral)
+                    field.SetValue(null, null);
+            if (type.TypeInitializer != null)
+                type.TypeInitializer.Invoke(null, null);
+        }
+        PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "duck-test-prefs-" + Guid.NewGuid() + ".txt");
+        Shell.Build();
+    }
+
+    /// <summary>
+    /// Runs the commands and returns what they printed.
+    /// </summary>
+    public static string Do(params string[] commands)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            foreach (string command in commands)
+                Shell.Do(command);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Console.Write(output.ToString());
+        return output.ToString();
+    }
+
+    /// <summary>
+    /// From a new launch to the wait window.
+    /// </summary>
+    public static void ToWaitWindow()
+    {
+        Launch();
+        Do("wait 1.2", "click btnStart", "wait 0.1");
+    }
+}
