@@ -76,6 +76,8 @@ public static class Shell
         GameObject child = new GameObject(name);
         child.transform.parent = parent.transform;
         child.transform.localPosition = Vector3.zero;
+        child.transform.localRotation = Quaternion.identity;
+        child.transform.localScale = new Vector3(1, 1, 1);
         return child;
     }
 
@@ -113,8 +115,17 @@ public static class Shell
                 case "look":
                     Look();
                     break;
+                case "found":
+                    Track(TrackableBehaviour.Status.TRACKED);
+                    break;
+                case "lost":
+                    Track(TrackableBehaviour.Status.NOT_FOUND);
+                    break;
+                case "aim":
+                    Aim();
+                    break;
                 default:
-                    Console.WriteLine("unknown command " + words[0] + "; the commands: wait SECONDS, click NAME, look, quit");
+                    Console.WriteLine("unknown command " + words[0] + "; the commands: wait SECONDS, click NAME, look, found, lost, aim, quit");
                     break;
             }
         }
@@ -156,6 +167,38 @@ public static class Shell
     static IEnumerable<GameObject> Visible()
     {
         return GameObject.Find("Anchor_Center").GetComponentsInChildren<Transform>(false).Select(t => t.gameObject);
+    }
+
+    /// <summary>
+    /// The camera sees, or loses, the picture.
+    /// </summary>
+    static void Track(TrackableBehaviour.Status status)
+    {
+        GameObject.Find("ImageTarget").GetComponent<TrackableBehaviour>().OnTrackerUpdate(status);
+    }
+
+    static void Aim()
+    {
+        Duck duck = UnityEngine.Object.FindObjectOfType<Duck>();
+        if (duck == null)
+            Console.WriteLine("no visible duck");
+        else
+            Aim(duck);
+    }
+
+    /// <summary>
+    /// Turns the phone toward where the duck will be when a bullet from the camera reaches it.
+    /// </summary>
+    public static void Aim(Duck duck)
+    {
+        Vector3 from = Camera.main.transform.position;
+        Vector3 velocity = duck.GetComponent<Rigidbody>().velocity;
+        Vector3 to = duck.transform.position;
+        for (int i = 0; i < 10; ++i)
+            to = duck.transform.position + velocity * ((to - from).magnitude / Controller.BULLET_SPEED);
+        Vector3 d = to - from;
+        float pitch = -MathF.Atan2(d.y, MathF.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg;
+        GameObject.Find("ARCamera").transform.rotation = Quaternion.Euler(pitch, MathF.Atan2(d.x, d.z) * Mathf.Rad2Deg, 0);
     }
 
     static void Look()

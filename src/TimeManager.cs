@@ -174,6 +174,8 @@ public class TimeManager {
         }
         else
         {
+            // Refreshes the window too, so that losing the picture hides Go again.
+            HKGameEngine.WndMgr.SetUIDirty(WndDefine.WAIT);
             SetStatus(TimeManager.Status.WAIT);
         }
     }

@@ -1,6 +1,7 @@
 // Plays the example's scene through its own commands, as a user of the example would, with the
 // output kept for the test. Each test starts as a new launch of the program does.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -10,20 +11,25 @@ using Xunit;
 
 public static class Scene
 {
+    static readonly Type[] _gameTypes = { typeof(Controller), typeof(ProcBattle), typeof(aStartWnd), typeof(aBattleWnd), typeof(aMsgBoxWnd), typeof(AdInterstitial), typeof(AdBanner) };
+    static Dictionary<FieldInfo, object> _launchValues;
+
     /// <summary>
-    /// A new launch: the game's static fields as the program starts with them, records in a file
+    /// A new launch: the game's static fields as the program started with them, records in a file
     /// of the test's own, and the example's scene after its first frame.
     /// </summary>
     public static void Launch()
     {
-        foreach (Type type in new[] { typeof(Controller), typeof(ProcBattle), typeof(aStartWnd), typeof(aBattleWnd), typeof(aMsgBoxWnd), typeof(AdInterstitial), typeof(AdBanner) })
+        if (_launchValues == null)
         {
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!field.IsInitOnly && !field.IsLiteral)
-                    field.SetValue(null, null);
-            if (type.TypeInitializer != null)
-                type.TypeInitializer.Invoke(null, null);
+            _launchValues = new Dictionary<FieldInfo, object>();
+            foreach (Type type in _gameTypes)
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!field.IsInitOnly && !field.IsLiteral)
+                        _launchValues[field] = field.GetValue(null);
         }
+        foreach (KeyValuePair<FieldInfo, object> pair in _launchValues)
+            pair.Key.SetValue(null, pair.Value);
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "duck-test-prefs-" + Guid.NewGuid() + ".txt");
         Shell.Build();
     }

@@ -23,7 +23,7 @@ public class StartTests
         string screen = Scene.Do("look");
 
         Assert.Contains("window Panel_Wait", screen);
-        Assert.Contains("lbHttp: " + Controller.PICTURE_HTTP, screen);
+        Assert.Contains("lbHttp: http://picture.example/target", screen);
         Assert.DoesNotContain("btnGo", screen);
         Assert.DoesNotContain("Panel_Start", screen);
     }
