@@ -124,8 +124,11 @@ public static class Shell
                 case "aim":
                     Aim();
                     break;
+                case "focus":
+                    Runtime.SendToAll("OnApplicationFocus", rest == "on");
+                    break;
                 default:
-                    Console.WriteLine("unknown command " + words[0] + "; the commands: wait SECONDS, click NAME, look, found, lost, aim, quit");
+                    Console.WriteLine("unknown command " + words[0] + "; the commands: wait SECONDS, click NAME, look, found, lost, aim, focus on|off, quit");
                     break;
             }
         }

@@ -34,6 +34,7 @@ public class aBattleWnd : WndBase
         {
             if (!_bAdShow)
             {
+                GameObject.Find("goAdHandle").GetComponent<AdCallback>().StartBanner();
                 _bAdShow = true;
             }
             

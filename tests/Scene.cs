@@ -63,4 +63,13 @@ public static class Scene
         Launch();
         Do("wait 1.2", "click btnStart", "wait 0.1");
     }
+
+    /// <summary>
+    /// From a new launch into a round, the picture found.
+    /// </summary>
+    public static void ToBattle()
+    {
+        ToWaitWindow();
+        Do("found", "wait 0.1", "click btnGo", "wait 0.2");
+    }
 }
