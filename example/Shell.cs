@@ -32,6 +32,10 @@ public static class Shell
         GameObject entry = new GameObject("_GameEntry");
         GameObject uiCamera = Child(Child(entry, "2dUIRoot"), "2dUICamera");
         Child(uiCamera, "Anchor_Center");
+        entry.AddComponent<ResourcePrefab>();
+        entry.AddComponent<DebugConsole>();
+        entry.AddComponent<HandControl>();
+        ScreenAdjust adjust = entry.AddComponent<ScreenAdjust>();
 
         // The phone, held over the picture and looking down at it.
         GameObject arCamera = new GameObject("ARCamera");
@@ -62,10 +66,6 @@ public static class Shell
         new GameObject("goAdvertise").AddComponent<AdBanner>();
 
         // Main comes last: its Awake finds all the rest.
-        entry.AddComponent<ResourcePrefab>();
-        entry.AddComponent<DebugConsole>();
-        entry.AddComponent<HandControl>();
-        ScreenAdjust adjust = entry.AddComponent<ScreenAdjust>();
         adjust.Cameras = new List<Camera> { uiCamera.AddComponent<Camera>(), camera.AddComponent<Camera>() };
         entry.AddComponent<Main>();
         Runtime.Frame();
@@ -127,16 +127,48 @@ public static class Shell
                 case "focus":
                     Runtime.SendToAll("OnApplicationFocus", rest == "on");
                     break;
+                case "swipe":
+                    Swipe(Numbers(rest));
+                    break;
+                case "key":
+                    Runtime.PressKey(Enum.Parse<KeyCode>(rest, true));
+                    break;
+                case "type":
+                    Runtime.Type(rest);
+                    break;
+                case "button":
+                    Runtime.PressButton(rest);
+                    break;
+                case "screen":
+                    Screen.width = (int)Numbers(rest)[0];
+                    Screen.height = (int)Numbers(rest)[1];
+                    break;
                 default:
-                    Console.WriteLine("unknown command " + words[0] + "; the commands: wait SECONDS, click NAME, look, found, lost, aim, focus on|off, quit");
+                    Console.WriteLine("unknown command " + words[0] + "; the commands: wait SECONDS, click NAME, look, found, lost, aim, focus on|off, swipe DX DY, key NAME, type TEXT, button CAPTION, screen W H, quit");
                     break;
             }
         }
-        catch (FormatException)
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
         {
-            Console.WriteLine("cannot read the numbers of: " + line);
+            Console.WriteLine("cannot read: " + line);
         }
         return !Runtime.QuitRequested;
+    }
+
+    static float[] Numbers(string text)
+    {
+        return text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(word => float.Parse(word, CultureInfo.InvariantCulture)).ToArray();
+    }
+
+    /// <summary>
+    /// One finger from the middle of the screen, moved by (DX, DY) pixels, up being +DY: it touches
+    /// in the next frame and lifts in the one after.
+    /// </summary>
+    static void Swipe(float[] move)
+    {
+        Vector2 middle = new Vector2(Screen.width / 2f, Screen.height / 2f);
+        Runtime.QueueTouch(TouchPhase.Began, middle);
+        Runtime.QueueTouch(TouchPhase.Ended, new Vector2(middle.x + move[0], middle.y + move[1]));
     }
 
     /// <summary>
@@ -223,5 +255,9 @@ public static class Shell
         int falling = ducks.Count(duck => duck.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Dead"));
         Console.WriteLine("ducks: " + (ducks.Length - falling) + " walking, " + falling + " falling; bullets: "
             + UnityEngine.Object.FindObjectsOfType<Bullet>().Length);
+        foreach (Camera camera in ScreenAdjust.Instance.Cameras)
+            Console.WriteLine("camera " + camera.name + " rect " + camera.rect);
+        foreach (string text in Runtime.ScreenText)
+            Console.WriteLine("| " + text);
     }
 }

@@ -11,7 +11,7 @@ using Xunit;
 
 public static class Scene
 {
-    static readonly Type[] _gameTypes = { typeof(Controller), typeof(ProcBattle), typeof(aStartWnd), typeof(aBattleWnd), typeof(aMsgBoxWnd), typeof(AdInterstitial), typeof(AdBanner) };
+    static readonly Type[] _launchTypes = { typeof(Screen), typeof(Controller), typeof(ProcBattle), typeof(aStartWnd), typeof(aBattleWnd), typeof(aMsgBoxWnd), typeof(AdInterstitial), typeof(AdBanner) };
     static Dictionary<FieldInfo, object> _launchValues;
 
     /// <summary>
@@ -23,7 +23,7 @@ public static class Scene
         if (_launchValues == null)
         {
             _launchValues = new Dictionary<FieldInfo, object>();
-            foreach (Type type in _gameTypes)
+            foreach (Type type in _launchTypes)
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                     if (!field.IsInitOnly && !field.IsLiteral)
                         _launchValues[field] = field.GetValue(null);
