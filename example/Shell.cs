@@ -46,7 +46,7 @@ public static class Shell
         camera.tag = "MainCamera";
         Child(camera, "BulletContainer");
 
-        // The picture, 50 units across its middle, with walls at 50 units around it and the floor below.
+        // The picture (scaled 50), with walls 50 units from its middle and the floor below.
         GameObject target = new GameObject("ImageTarget");
         target.transform.localScale = new Vector3(50, 50, 50);
         target.AddComponent<MeshRenderer>();
@@ -65,8 +65,8 @@ public static class Shell
         new GameObject("goAdInterstitial").AddComponent<AdInterstitial>();
         new GameObject("goAdvertise").AddComponent<AdBanner>();
 
-        // Main comes last: its Awake finds all the rest.
         adjust.Cameras = new List<Camera> { uiCamera.AddComponent<Camera>(), camera.AddComponent<Camera>() };
+        // Main comes last: its Awake finds all the rest.
         entry.AddComponent<Main>();
         Runtime.Frame();
     }

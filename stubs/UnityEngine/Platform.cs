@@ -107,7 +107,7 @@ namespace UnityEngine
     public static class Time
     {
         /// <summary>
-        /// Real seconds since the previous frame.
+        /// Real seconds since the previous frame, at most a third of a second, as in Unity.
         /// </summary>
         public static float deltaTime { get; internal set; }
     }

@@ -53,7 +53,7 @@ namespace UnityEngine
         public static void Frame()
         {
             double now = _clock.Elapsed.TotalSeconds;
-            Time.deltaTime = _lastFrame < 0 ? 0.02f : (float)Math.Min(now - _lastFrame, 0.1);
+            Time.deltaTime = _lastFrame < 0 ? 0.02f : (float)Math.Min(now - _lastFrame, 1 / 3.0);
             _lastFrame = now;
             TakeInput();
 
