@@ -94,34 +94,32 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// Nothing is drawn, so playing and stopping show nothing.
+    /// </summary>
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
-            isPlaying = true;
         }
 
         public void Stop()
         {
-            isPlaying = false;
         }
     }
 
+    /// <summary>
+    /// Nothing is heard; a sound that plays is printed.
+    /// </summary>
     public class AudioSource : Behaviour
     {
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
-            isPlaying = true;
             Console.WriteLine("AudioSource " + name + " plays");
         }
 
         public void Stop()
         {
-            isPlaying = false;
         }
     }
 

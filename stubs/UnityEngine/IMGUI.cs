@@ -6,28 +6,18 @@ namespace UnityEngine
     public enum TextAnchor
     {
         UpperLeft = 0,
-        UpperCenter = 1,
-        UpperRight = 2,
-        MiddleLeft = 3,
         MiddleCenter = 4,
-        MiddleRight = 5,
-        LowerLeft = 6,
-        LowerCenter = 7,
-        LowerRight = 8,
     }
 
     public enum EventType
     {
         KeyDown = 4,
-        KeyUp = 5,
         Repaint = 7,
-        Layout = 8,
     }
 
     public class Event
     {
         public EventType type = EventType.Repaint;
-        public KeyCode keyCode;
         public char character;
 
         public static Event current { get; internal set; }

@@ -15,11 +15,6 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
         }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-        }
     }
 
     public struct Vector3
@@ -46,7 +41,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 
         public static Vector3 Scale(Vector3 a, Vector3 b)
         {
@@ -61,11 +55,6 @@ namespace UnityEngine
         internal static Vector3 Cross(Vector3 a, Vector3 b)
         {
             return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
         }
     }
 
@@ -198,17 +187,11 @@ namespace UnityEngine
 
     public static class Random
     {
-        static int _seed = Environment.TickCount;
-        static System.Random _random = new System.Random(_seed);
+        static System.Random _random = new System.Random();
 
         public static int seed
         {
-            get { return _seed; }
-            set
-            {
-                _seed = value;
-                _random = new System.Random(value);
-            }
+            set { _random = new System.Random(value); }
         }
 
         /// <summary>

@@ -228,7 +228,7 @@ namespace UnityEngine
         {
             Behaviour behaviour = component as Behaviour;
             if (behaviour != null && behaviour._awoken && behaviour.enabled && activeInHierarchy)
-                Runtime.Disable(behaviour);
+                Runtime.Send(behaviour, "OnDisable");
             _components.Remove(component);
             component._destroyed = true;
         }
@@ -381,7 +381,7 @@ namespace UnityEngine
                     if (value)
                         Runtime.Send(this, "OnEnable");
                     else
-                        Runtime.Disable(this);
+                        Runtime.Send(this, "OnDisable");
                 }
             }
         }

@@ -117,7 +117,6 @@ namespace UnityEngine
             foreach (KeyCode key in Input._keys)
             {
                 current.type = EventType.KeyDown;
-                current.keyCode = key;
                 current.character = key == KeyCode.Return ? '\n' : (char)key;
             }
             Event.current = current;
@@ -235,11 +234,6 @@ namespace UnityEngine
                 Send(behaviour, "OnEnable");
         }
 
-        internal static void Disable(Behaviour behaviour)
-        {
-            Send(behaviour, "OnDisable");
-        }
-
         /// <summary>
         /// When an object becomes active or inactive in the hierarchy, its behaviours and those of
         /// its active children wake, or get OnDisable and lose their coroutines.
@@ -265,7 +259,7 @@ namespace UnityEngine
                     else if (behaviour != null)
                     {
                         if (behaviour._awoken && behaviour._enabled)
-                            Disable(behaviour);
+                            Send(behaviour, "OnDisable");
                         _coroutines.RemoveAll(coroutine => coroutine._owner == behaviour);
                     }
                 }

@@ -26,11 +26,6 @@ namespace Vuforia
         Status _status = Status.NOT_FOUND;
         readonly List<ITrackableEventHandler> _handlers = new List<ITrackableEventHandler>();
 
-        public Status CurrentStatus
-        {
-            get { return _status; }
-        }
-
         public string TrackableName
         {
             get { return name; }
