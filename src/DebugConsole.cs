@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// On-screen log viewer toggled with Space. While enabled it keeps every Unity log message, and the
-/// list only shrinks through Clear ALL.
+/// On-screen log viewer toggled with Space, unless Space goes into its focused input field. While
+/// enabled it keeps every Unity log message, and the list only shrinks through Clear ALL.
 /// </summary>
 public class DebugConsole : MonoBehaviour {
 
@@ -50,7 +50,7 @@ public class DebugConsole : MonoBehaviour {
 	}
 
 	void Update(){
-		if(Input.GetKeyDown(toggleKey)){
+		if(Input.GetKeyDown(toggleKey) && !(_show && GUI.GetNameOfFocusedControl() == INPUT_FOCUS_NAME)){
 			_show = !_show;
 		}
 	}

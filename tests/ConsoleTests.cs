@@ -36,6 +36,7 @@ public class ConsoleTests
         string screen = Scene.Do("button Enter", "key Return", "wait 0.1", "look");
         Assert.Contains("| text field: \n", screen);
         Assert.DoesNotContain("| \n", screen);
+        Assert.Contains("| text field: big world\n", Scene.Do("type big world", "wait 0.1", "look"));
 
         Assert.DoesNotContain("| hello", Scene.Do("button Clear ALL", "wait 0.1", "look"));
         Assert.DoesNotContain("Debug Console", Scene.Do("button X", "wait 0.1", "look"));

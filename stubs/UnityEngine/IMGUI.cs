@@ -49,6 +49,7 @@ namespace UnityEngine
 
         internal static string _nextControlName;
         internal static string _focusedControl = string.Empty;
+        internal static string _lastTextField = string.Empty;
 
         public static void Label(Rect position, string text)
         {
@@ -108,18 +109,17 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Text the host typed in this frame goes into this field, which takes the focus under
-        /// the name given to it by GUI.SetNextControlName.
+        /// Text the host typed in this frame goes into this field, which took the focus under the
+        /// name given to it by GUI.SetNextControlName.
         /// </summary>
         public static string TextField(string text, params GUILayoutOption[] options)
         {
-            string controlName = GUI._nextControlName;
+            GUI._lastTextField = GUI._nextControlName ?? string.Empty;
             GUI._nextControlName = null;
             if (Runtime._typed != null)
             {
                 text += Runtime._typed;
                 Runtime._typed = null;
-                GUI._focusedControl = controlName ?? string.Empty;
             }
             Runtime.Draw("text field: " + text);
             return text;

@@ -46,6 +46,7 @@ namespace UnityEngine
             _nextButtons.Clear();
             _touchFrames.Clear();
             ScreenText = new List<string>();
+            GUI._focusedControl = string.Empty;
             QuitRequested = false;
             _lastFrame = -1;
         }
@@ -76,9 +77,15 @@ namespace UnityEngine
             _nextKeys.Add(key);
         }
 
+        /// <summary>
+        /// The user clicks into the last text field drawn and types TEXT; a space typed is also the
+        /// Space key going down.
+        /// </summary>
         public static void Type(string text)
         {
             _nextTyped += text;
+            if (text.Contains(' '))
+                _nextKeys.Add(KeyCode.Space);
         }
 
         public static void PressButton(string caption)
@@ -109,6 +116,8 @@ namespace UnityEngine
             _nextKeys = new HashSet<KeyCode>();
             _typed = _nextTyped;
             _nextTyped = null;
+            if (_typed != null)
+                GUI._focusedControl = GUI._lastTextField;
             _pressedButtons = _nextButtons;
             _nextButtons = new List<string>();
             Input._touches = _touchFrames.Count > 0 ? _touchFrames.Dequeue() : new Touch[0];
