@@ -101,9 +101,11 @@ public class Duck : MonoBehaviour
     {
         transform.localPosition = GetPosition();
         Show();
-        // Re-arms hitting and the timeout for a reused duck.
+        // Re-arms hitting and the timeout for a reused duck, and ends a death timer still running
+        // from its last hit.
         _canHit = true;
         _lifeTime = 0;
+        StopAllCoroutines();
         // Clears a Dead trigger left from a previous life before restarting Move.
         _anim.ResetTrigger("Dead");
         _anim.Play("Move");

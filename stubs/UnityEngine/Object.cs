@@ -396,6 +396,11 @@ namespace UnityEngine
         {
             return Runtime.StartCoroutine(this, routine);
         }
+
+        public void StopAllCoroutines()
+        {
+            Runtime.StopCoroutines(this);
+        }
     }
 
     public sealed class Coroutine

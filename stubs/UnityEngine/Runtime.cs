@@ -269,7 +269,7 @@ namespace UnityEngine
                     {
                         if (behaviour._awoken && behaviour._enabled)
                             Send(behaviour, "OnDisable");
-                        _coroutines.RemoveAll(coroutine => coroutine._owner == behaviour);
+                        StopCoroutines(behaviour);
                     }
                 }
         }
@@ -282,6 +282,11 @@ namespace UnityEngine
             if (Advance(coroutine, _clock.Elapsed.TotalSeconds))
                 _coroutines.Add(coroutine);
             return coroutine;
+        }
+
+        internal static void StopCoroutines(Behaviour owner)
+        {
+            _coroutines.RemoveAll(coroutine => coroutine._owner == owner);
         }
 
         /// <summary>
