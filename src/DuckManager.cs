@@ -30,9 +30,8 @@ public class DuckManager {
 
     public void CreateDuckContainer()
     {
-        // Creates containers for the first two kinds starting at NORMAL; the upper bound is fixed
-        // at 2, so added kinds get none.
-        for (int idx = (int)DuckDefine.NORMAL; idx < 2; ++idx)
+        // Creates containers for every kind from NORMAL up to DUCK_MAX_NUM.
+        for (int idx = (int)DuckDefine.NORMAL; idx < (int)DuckDefine.DUCK_MAX_NUM; ++idx)
         {
             DuckDefine duckDefine = (DuckDefine)idx;
             // Skips kinds already present, so repeated rounds reuse the same containers and ducks.

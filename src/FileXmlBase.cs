@@ -21,7 +21,7 @@ public class FileXmlBase
     {
         dicDefine = new Dictionary<string, int>();
         dicAlias = new Dictionary<string, string>();
-        mainElement = string.Empty; ;
+        mainElement = string.Empty;
         settings = new XmlReaderSettings();
         settings.IgnoreComments = true;
         settings.IgnoreWhitespace = true;

@@ -70,7 +70,7 @@ public class aBattleWnd : WndBase
         float total = Controller.GAME_TIME_SEC;
 
         // Fraction of GAME_TIME_SEC, e.g. 30 of 60 gives 0.5.
-        _pbTime.value = ((float)time/(float)total);
+        _pbTime.value = time / total;
     }
     private void ShowGameScore()
     {
