@@ -13,9 +13,9 @@ public class ProcBattle : ProcBase {
     private DuckManager _duckMgr;
     private BulletManager _bulletMgr;
     /// <summary>
-    /// Holds seconds elapsed as written by TimeManager.
+    /// Written by TimeManager.
     /// </summary>
-    private int _timeRemain = 0;
+    private int _timeElapsed = 0;
 
     public ProcBattle(ProcID procID):base(procID)
     {
@@ -25,10 +25,10 @@ public class ProcBattle : ProcBase {
     }
 
 #region Get, Set
-    public int TimeRemain
+    public int TimeElapsed
     {
-        get { return _timeRemain; }
-        set { _timeRemain = value; }
+        get { return _timeElapsed; }
+        set { _timeElapsed = value; }
     }
 #endregion
 

@@ -84,7 +84,7 @@ public class TimeManager {
             if (procBattle != null)
             {
                 // Stores the whole elapsed seconds, e.g. 12.7 seconds becomes 12.
-                procBattle.TimeRemain = (int)(timeGap.TotalSeconds);
+                procBattle.TimeElapsed = (int)(timeGap.TotalSeconds);
                 HKGameEngine.WndMgr.SetUIDirty(WndDefine.BATTLE);
             }
         }

@@ -61,12 +61,12 @@ public class aBattleWnd : WndBase
     }
     private void ShowTime()
     {
-        int time = GetRemainTime();
+        int time = GetElapsedTime();
         SetLabelInt(_lbTime, time);
     }
     private void ShowTimeProgressBar()
     {
-        float time = GetRemainTime();
+        float time = GetElapsedTime();
         float total = Controller.GAME_TIME_SEC;
 
         // Fraction of GAME_TIME_SEC, e.g. 30 of 60 gives 0.5.
@@ -89,17 +89,17 @@ public class aBattleWnd : WndBase
         procBattle.StartPause();
     }
 
-    private int GetRemainTime()
+    private int GetElapsedTime()
     {
         // Shows 0 when no battle process exists.
-        int remainTime = 0;
+        int elapsedTime = 0;
 
         ProcBattle procBattle = HKGameEngine.GameCtrl.GetProcBattle();
         if (procBattle != null)
         {
-            remainTime = procBattle.TimeRemain;
+            elapsedTime = procBattle.TimeElapsed;
         }
 
-        return remainTime;
+        return elapsedTime;
     }
 }
