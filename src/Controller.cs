@@ -61,7 +61,7 @@ public class Controller  {
         _score = 0;
     }
 
-	public GameObject ImageTartget
+	public GameObject ImageTarget
 	{
 		get{
 			return _goImageTarget;

@@ -60,7 +60,7 @@ public class DuckContainer {
     {
         // Parenting to the image target makes the ducks follow the tracked image.
         Object prefabDuckContainer = HKGameEngine.GameCtrl.ResPrefab.GetDuckContainerPrefab();
-        GameObject goImageTarget = HKGameEngine.GameCtrl.ImageTartget;
+        GameObject goImageTarget = HKGameEngine.GameCtrl.ImageTarget;
 
         _goDuckContainer = Object.Instantiate(prefabDuckContainer, goImageTarget.transform.position, goImageTarget.transform.rotation) as GameObject;
         _goDuckContainer.transform.parent = goImageTarget.transform;

@@ -14,8 +14,8 @@ public class aClearWnd : WndBase {
 
     private int     _score;
 
-    private List<int>       _listRecodeOld = new List<int>();
-    private List<int>       _listRecodeNew = new List<int>();
+    private List<int>       _listRecordOld = new List<int>();
+    private List<int>       _listRecordNew = new List<int>();
 
     // contructor
     public aClearWnd()
@@ -84,11 +84,11 @@ public class aClearWnd : WndBase {
     void HandleScoreRecord()
     {
         // The list is a reused field; without this, records from earlier calls would pile up.
-        _listRecodeOld.Clear();
+        _listRecordOld.Clear();
 
         ReadScore();
 
-        _listRecodeOld.Add(_score);
+        _listRecordOld.Add(_score);
 
         ListSorting();
 
@@ -100,24 +100,24 @@ public class aClearWnd : WndBase {
     void ReadScore()
     {
         // A missing key reads as 0, so the first run compares against two zero records.
-        _listRecodeOld.Add(PlayerPrefs.GetInt("Record_1", 0));
-        _listRecodeOld.Add(PlayerPrefs.GetInt("Record_2", 0));
+        _listRecordOld.Add(PlayerPrefs.GetInt("Record_1", 0));
+        _listRecordOld.Add(PlayerPrefs.GetInt("Record_2", 0));
     }
 
     void ListSorting()
     {
-        _listRecodeNew.Clear();
+        _listRecordNew.Clear();
 
         // Sorting descending puts the best at index 0. The list always holds three entries here,
         // so indexes 0 and 1 exist.
-        _listRecodeNew = _listRecodeOld.OrderByDescending(x => x).ToList();
+        _listRecordNew = _listRecordOld.OrderByDescending(x => x).ToList();
     }
 
     void ShowScore()
     {
         SetLabelInt(_lbScore,       _score);
-        SetLabelInt(_lbLastScore1,  _listRecodeNew[0]);
-        SetLabelInt(_lbLastScore2,  _listRecodeNew[1]);
+        SetLabelInt(_lbLastScore1,  _listRecordNew[0]);
+        SetLabelInt(_lbLastScore2,  _listRecordNew[1]);
     }
 
     void Save()
@@ -128,8 +128,8 @@ public class aClearWnd : WndBase {
 
     void SaveScore()
     {
-        PlayerPrefs.SetInt("Record_1", _listRecodeNew[0]);
-        PlayerPrefs.SetInt("Record_2", _listRecodeNew[1]);
+        PlayerPrefs.SetInt("Record_1", _listRecordNew[0]);
+        PlayerPrefs.SetInt("Record_2", _listRecordNew[1]);
     }
 
     void SaveAllClear()
